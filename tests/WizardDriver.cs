@@ -1,7 +1,6 @@
 namespace AssistenteParaGeracaoDeEtiquetas.Tests {
 	using System;
 	using System.Collections.Generic;
-	using System.Configuration;
 	using System.Linq;
 	using System.Reflection;
 	using System.Windows.Forms;
@@ -25,10 +24,6 @@ namespace AssistenteParaGeracaoDeEtiquetas.Tests {
 			timer.Start();
 			Form.Show();
 			Application.DoEvents();
-			// The test host read the config before Load saved it, and Mono's RefreshSection keeps
-			// that copy: drop it, as RefreshSection does on .NET.
-			object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(system, null);
 		}
 
 		public int Page => Find<Wizard>("wizard1").SelectedPageIndex;

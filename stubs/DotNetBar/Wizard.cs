@@ -115,6 +115,7 @@ namespace DevComponents.DotNetBar {
 				page.BackColor = page.Style.BackColor;
 			}
 			page.BackgroundImage = page.Style.BackgroundImage;
+			page.BackgroundImageLayout = ImageLayout.None;
 			header.Visible = page.InteriorPage;
 			header.BackColor = HeaderStyle.BackColor;
 			footer.BackColor = FooterStyle.BackColor;

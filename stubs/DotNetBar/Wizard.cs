@@ -102,6 +102,8 @@ namespace DevComponents.DotNetBar {
 
 		protected override void OnCreateControl() {
 			base.OnCreateControl();
+			header.BackColor = HeaderStyle.BackColor;
+			footer.BackColor = FooterStyle.BackColor;
 			ShowPage(0);
 		}
 
@@ -117,8 +119,6 @@ namespace DevComponents.DotNetBar {
 			page.BackgroundImage = page.Style.BackgroundImage;
 			page.BackgroundImageLayout = ImageLayout.None;
 			header.Visible = page.InteriorPage;
-			header.BackColor = HeaderStyle.BackColor;
-			footer.BackColor = FooterStyle.BackColor;
 			title.Text = page.PageTitle;
 			description.Text = page.PageDescription;
 			image.Image = page.PageHeaderImage;

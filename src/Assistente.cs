@@ -36,10 +36,10 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 			} else if (selectedPageIndex == 2) {
 				// The grid is reloaded on every pass, discarding earlier checks and quantities.
 				Cursor = Cursors.WaitCursor;
-				using (DBModel dBModel2 = new DBModel()) {
+				using (DBModel dBModel = new DBModel()) {
 					// Member order fixes the cell indices used at Finish: 0 selector, 1 Código, 2
 					// Descrição, 3 Quantidade. Reordering these breaks them.
-					gridEX1.DataSource = (from a in dBModel2.Produtos.AsNoTracking<Produtos>()
+					gridEX1.DataSource = (from a in dBModel.Produtos.AsNoTracking<Produtos>()
 							      where !a.IsCombustivel
 							      where !a.IsSomenteDeUsoInterno
 							      where !(a.Arquivo_Morto ?? false)

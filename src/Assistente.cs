@@ -29,7 +29,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 					Cursor = Cursors.WaitCursor;
 					try {
 						using (DBModel dBModel = new DBModel()) {
-							txtRodape.Text = dBModel.Empresa.AsNoTracking<Empresa>().FirstOrDefault<Empresa>()?.Fantasia;
+							txtRodape.Text = dBModel.Empresa.AsNoTracking().FirstOrDefault()?.Fantasia;
 						}
 					} catch { }
 				}
@@ -39,7 +39,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 				using (DBModel dBModel = new DBModel()) {
 					// Member order fixes the cell indices used at Finish: 0 selector, 1 Código, 2
 					// Descrição, 3 Quantidade. Reordering these breaks them.
-					gridEX1.DataSource = (from a in dBModel.Produtos.AsNoTracking<Produtos>()
+					gridEX1.DataSource = (from a in dBModel.Produtos.AsNoTracking()
 							      where !a.IsCombustivel
 							      where !a.IsSomenteDeUsoInterno
 							      where !(a.Arquivo_Morto ?? false)

@@ -3,10 +3,8 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 	using DevComponents.DotNetBar;
 	using Janus.Windows.GridEX;
 	using System;
-	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Configuration;
-	using System.Data.Entity;
 	using System.Globalization;
 	using System.Linq;
 	using System.Text;

@@ -79,7 +79,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 			// quantity are ignored.
 			if (!(from a in gridEX1.GetCheckedRows()
 			      let num = (int?)a.Cells[3].Value
-			      where num.GetValueOrDefault() > 0 && num.HasValue
+			      where num > 0
 			      select a).Any()) {
 				e.Cancel = true;
 				MessageBox.Show("Selecione ao menos um produto com quantidade maior que 0(zero) para continuar.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -94,7 +94,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 					StringBuilder stringBuilder = new StringBuilder("q812Q1218,20\n");
 					foreach (GridEXRow item in from a in gridEX1.GetCheckedRows()
 								   let num = (int?)a.Cells[3].Value
-								   where num.GetValueOrDefault() > 0 && num.HasValue
+								   where num > 0
 								   select a) {
 						string key = (string)item.Cells[1].Value;
 						// A product missing from the database is skipped silently. The header is

@@ -151,9 +151,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 		/// The WOW6432Node path is tried first, then the native path. Returns null when neither
 		/// value exists.
 		/// </summary>
-		private static string[] GetStringConnection() => ((string)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\FenteDex\\TechPosto", "Local_MDB", null) ?? Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\FenteDex\\TechPosto", "Local_MDB", null)))?.Split(new char[1] {
-			'*'
-		});
+		private static string[] GetStringConnection() => ((string)(Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\FenteDex\\TechPosto", "Local_MDB", null) ?? Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\FenteDex\\TechPosto", "Local_MDB", null)))?.Split('*');
 
 		private void UpdateConnectionString(string server, string database) {
 			try {

@@ -156,8 +156,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 		private void UpdateConnectionString(string server, string database) {
 			try {
 				Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-				ConfigurationSection section = configuration.GetSection("connectionStrings");
-				(section as ConnectionStringsSection).ConnectionStrings["DBModel"].ConnectionString = "metadata = res://*/Model.Model.csdl|res://*/Model.Model.ssdl|res://*/Model.Model.msl;provider=System.Data.SqlClient;provider connection string=\"data source=" + server + ";initial catalog=" + database + ";persist security info=True;user id=sa;password=<password>;MultipleActiveResultSets=True;App=EntityFramework\"";
+				configuration.ConnectionStrings.ConnectionStrings["DBModel"].ConnectionString = "metadata = res://*/Model.Model.csdl|res://*/Model.Model.ssdl|res://*/Model.Model.msl;provider=System.Data.SqlClient;provider connection string=\"data source=" + server + ";initial catalog=" + database + ";persist security info=True;user id=sa;password=<password>;MultipleActiveResultSets=True;App=EntityFramework\"";
 				configuration.Save();
 				// Refreshing is needed so DBModel instances created later in this process read the
 				// saved string.

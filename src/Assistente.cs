@@ -168,8 +168,7 @@ namespace AssistenteParaGeracaoDeEtiquetas {
 		}
 
 		private void Assistente_Load(object sender, EventArgs e) {
-			var devices = RawPrinterHelperZebra.Devices();
-			foreach (string item in devices) {
+			foreach (string item in RawPrinterHelperZebra.Devices()) {
 				cbImpressora.Items.Add(item);
 			}
 			string[] stringConnection = GetStringConnection();
